@@ -34,7 +34,7 @@ public class Object {
 }
 
 public class GameObject : Object {
-    public List<Component> components = new List<Component>();
+    public List<Component> components = new();
     public bool activeSelf = true;
 
     public GameObject (string name) {
@@ -64,7 +64,7 @@ public class Component : Object {
 
 public class Transform : Component {
     public Vector3 position;
-    public Vector3 localScale = new Vector3(1,1,1);
+    public Vector3 localScale = new(1, 1, 1);
 
     public void Translate (float x, float y, float z) {
         position = new Vector3(position.x + x, position.y + y, position.z + z);
@@ -89,17 +89,16 @@ public static class Time {
 }
 
 public static class Input {
-    static Dictionary<string, float> axes = new Dictionary<string, float>();
+    public static Dictionary<string, float> axes = new();
     public static float GetAxis (string axisName) => axes.GetValueOrDefault(axisName);
-    public static void SetAxis (string axisName, float value) => axes[axisName] = value;
 }
 
 // The Unity player's part: the scene's objects and its frames.
 public static class Scene {
-    public static List<GameObject> objects = new List<GameObject>();
-    public static List<GameObject> destroyed = new List<GameObject>();
-    static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
-    static HashSet<(GameObject, GameObject)> touching = new HashSet<(GameObject, GameObject)>();
+    public static List<GameObject> objects = new();
+    public static List<GameObject> destroyed = new();
+    static HashSet<MonoBehaviour> started = new();
+    static HashSet<(GameObject, GameObject)> touching = new();
     static int frames;
 
     public static void Reset () {
@@ -108,20 +107,18 @@ public static class Scene {
     }
 
     public static void Step () {
-        List<MonoBehaviour> scripts = Active().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-        foreach (MonoBehaviour m in scripts.Where(started.Add)){
-            Send(m, "Start");}
-        foreach (MonoBehaviour m in scripts){
-            Send(m, "Update");}
+        List<MonoBehaviour> scripts = Active().SelectMany(Scripts).ToList();
+        Send(scripts.Where(started.Add), "Start");
+        Send(scripts, "Update");
 
         List<GameObject> active = Active();
-        var now = new HashSet<(GameObject, GameObject)>();
+        HashSet<(GameObject, GameObject)> now = new();
         for (int i = 0; i < active.Count; i++){
             for (int j = i + 1; j < active.Count; j++){
                 GameObject a = active[i], b = active[j];
                 if (Overlap(a.transform, b.transform) && now.Add((a, b)) && !touching.Contains((a, b))){
-                    Collide(a, b);
-                    Collide(b, a);}}}
+                    Send(Scripts(a), "OnCollisionEnter", new Collision { gameObject = b });
+                    Send(Scripts(b), "OnCollisionEnter", new Collision { gameObject = a });}}}
         touching = now;
 
         objects.RemoveAll(destroyed.Contains);
@@ -129,20 +126,18 @@ public static class Scene {
         Time.time = ++frames * Time.deltaTime;
     }
 
-    static List<GameObject> Active () => objects.FindAll(g => g.activeSelf);
+    public static List<GameObject> Active () => objects.FindAll(g => g.activeSelf);
 
     static bool Overlap (Transform a, Transform b) {
         Vector3 p = a.position, q = b.position, s = a.localScale, t = b.localScale;
-        return Math.Abs(p.x - q.x) * 2 < s.x + t.x && Math.Abs(p.y - q.y) * 2 < s.y + t.y && Math.Abs(p.z - q.z) * 2 < s.z + t.z;
+        return Math.Abs(p.x - q.x) * 2 < s.x + t.x && Math.Abs(p.y - q.y) * 2 < s.y + t.y;
     }
 
-    static void Collide (GameObject self, GameObject other) {
-        foreach (MonoBehaviour m in self.components.OfType<MonoBehaviour>()){
-            Send(m, "OnCollisionEnter", new Collision { gameObject = other });}
-    }
+    static IEnumerable<MonoBehaviour> Scripts (GameObject g) => g.components.OfType<MonoBehaviour>();
 
-    // Start, Update and OnCollisionEnter are private in the scripts, as Unity allows: call them by name.
-    static void Send (MonoBehaviour m, string message, params object[] args) {
-        m.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.Invoke(m, args);
+    // The scripts' messages are private, as Unity allows: call them by name.
+    static void Send (IEnumerable<MonoBehaviour> scripts, string message, params object[] args) {
+        foreach (MonoBehaviour m in scripts.ToList()){
+            m.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.Invoke(m, args);}
     }
 }
