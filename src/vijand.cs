@@ -21,9 +21,9 @@ public class vijand : MonoBehaviour {
         
         transform.Translate(-vliegSnelheid,0,0);
 
-        // The first shot fires at 3 s and then one every 2 s, spawned one unit above the enemy.
+        // The first shot fires at 3 s and then one every 2 s, spawned one unit below the enemy.
         if (Time.time >= volgendSchot){ // schietkogel enemy
-            Instantiate(schietObj, new Vector3(transform.position.x,transform.position.y+1,0), Quaternion.identity);
+            Instantiate(schietObj, new Vector3(transform.position.x,transform.position.y-1,0), Quaternion.identity);
             volgendSchot = Time.time + vuurRate;
         }
     }

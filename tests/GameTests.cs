@@ -95,13 +95,13 @@ public class GameTests {
         At("prefVijand", -3, 4);
         Assert.Equal(0, Count("prefVijandKogel(Clone)"));
         Run(0, 0, 1);
-        At("prefVijandKogel(Clone)", -3.02f, 5);
+        At("prefVijandKogel(Clone)", -3.02f, 3);
         int shots = 0;
         for (int i = 0; i < 100; i++){
             Run(0, 0, 1);
-            shots += Scene.objects.Count(g => g.transform.position.y == 5);}
+            shots += Scene.objects.Count(g => g.transform.position.y == 3);}
         Assert.Equal(1, shots);
-        At("prefVijandKogel(Clone)", -2.62f, 5);
+        At("prefVijandKogel(Clone)", -2.62f, 3);
         Run(0, 0, 350);
         At("prefVijand", 3.26f, 4);
     }
@@ -109,7 +109,7 @@ public class GameTests {
     [Fact]
     public void EnemyBulletFallsEndsGameOnceAndLeavesAtBottom () {
         Run(0, 0, 352);
-        At("prefVijandKogel(Clone)", -0.62f, 4.5f);
+        At("prefVijandKogel(Clone)", -0.62f, 2.5f);
         Run(0, 0, 20);
         Assert.Null(GameObject.Find("vliegtuig"));
         Run(0, 0, 4);

@@ -138,6 +138,7 @@ public static class Scene {
     // The scripts' messages are private, as Unity allows: call them by name.
     static void Send (IEnumerable<MonoBehaviour> scripts, string message, params object[] args) {
         foreach (MonoBehaviour m in scripts.ToList()){
-            m.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.Invoke(m, args);}
+            try { m.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.Invoke(m, args); }
+            catch (TargetInvocationException e) { Console.Error.WriteLine(e.InnerException); }}
     }
 }
