@@ -12,7 +12,6 @@ public class Vliegtuig : MonoBehaviour {
 
     public Transform schietObj; //kogel
     public Transform blokObj; //blok
-    private float blokX;
 
     private int score;
     public GameObject text; // "YOU WIN" text
@@ -28,8 +27,7 @@ public class Vliegtuig : MonoBehaviour {
         for (int i = -3; i < 4; i++){
             // Offsets -3 to 3 around the start x of 0 place seven blocks at x = -3, -2, ..., 3,
             // all at y = 2.
-            blokX = transform.position.x + i;
-            Instantiate(blokObj,new Vector3(blokX,2,0),Quaternion.identity);}
+            Instantiate(blokObj,new Vector3(transform.position.x + i,2,0),Quaternion.identity);}
 
         score = 0;
         // Find only returns active objects, so this text must be active in the scene when the game
