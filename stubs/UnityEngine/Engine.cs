@@ -18,7 +18,7 @@ public struct Quaternion {
 public class Object {
     public string name;
 
-    public static implicit operator bool (Object obj) => (object)obj != null;
+    public static implicit operator bool (Object obj) => obj != null;
 
     public static void Instantiate (Object original, Vector3 position, Quaternion rotation) {
         GameObject source = original as GameObject ?? ((Component)original).gameObject;
